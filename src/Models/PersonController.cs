@@ -1,0 +1,28 @@
+using System;
+using System.Web;
+using System.Web.Mvc;
+using MvcMicrodata.Infrastructure.Extensions;
+
+namespace MvcMicrodata.Models
+{
+    public class PersonController : Controller
+    {
+        public ActionResult Index()
+        {
+
+            return View();
+        }
+
+        /// <summary>
+        /// Model binding fills person from the request and validates it against the rules on
+        /// PersonMetadata.
+        /// </summary>
+        public ActionResult Create(Person person)
+        {
+            // The result is never used; binding and validation have run by this point either way.
+            var check = ModelState.IsValid;
+            return View();
+        }
+
+    }
+}
