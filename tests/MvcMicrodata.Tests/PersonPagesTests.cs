@@ -12,6 +12,12 @@ namespace MvcMicrodata.Tests
     {
         private const string Site = "http://127.0.0.1:8080/";
 
+        private static string Get(string path)
+        {
+            using (var client = new WebClient())
+                return client.DownloadString(Site + path);
+        }
+
         private static string Post(NameValueCollection form)
         {
             using (var client = new WebClient())
@@ -21,9 +27,7 @@ namespace MvcMicrodata.Tests
         [Fact]
         public void StartPageShowsTheFormWithItsMicrodata()
         {
-            string html;
-            using (var client = new WebClient())
-                html = client.DownloadString(Site);
+            string html = Get("");
 
             Assert.Contains("<div itemscope=\"itemscope\" itemtype=\"http://schema.org/Person\">", html);
             Assert.Contains("<input id=\"Name\" itemprop=\"name\" name=\"Name\" type=\"text\" value=\"\" />", html);
@@ -53,9 +57,7 @@ namespace MvcMicrodata.Tests
         [Fact]
         public void IndexPageLinksToTheForm()
         {
-            string html;
-            using (var client = new WebClient())
-                html = client.DownloadString(Site + "Person/Index");
+            string html = Get("Person/Index");
 
             Assert.Contains("<h1>People</h1>", html);
             Assert.Contains("<a href=\"/\">Create a Person</a>", html);
