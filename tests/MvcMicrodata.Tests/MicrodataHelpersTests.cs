@@ -56,6 +56,11 @@ namespace MvcMicrodata.Tests
             AssertAttributes(new Dictionary<string, object> { { "itemprop", "telephone" }, { "itemid", "123" } }, _html.GetMicrodata("PhoneNumber"));
             AssertAttributes(new Dictionary<string, object> { { "itemscope", "itemscope" }, { "itemtype", "http://schema.org/Person" } }, _html.GetMicrodataForType());
             Assert.Empty(_html.GetMicrodataFor(m => m.Name.Length));
+
+            // A dotted path reaches the nested property's own microdata.
+            var outer = new ViewDataDictionary(Tuple.Create(new Person()));
+            var outerHtml = new HtmlHelper<Tuple<Person>>(_viewContext, new ViewDataContainer { ViewData = outer });
+            AssertAttributes(new Dictionary<string, object> { { "itemprop", "telephone" }, { "itemid", "123" } }, outerHtml.GetMicrodata("Item1.PhoneNumber"));
         }
 
         [Fact]

@@ -20,7 +20,8 @@ namespace MvcMicrodata.Infrastructure.Extensions
         public static RouteValueDictionary GetMicrodata<TModel>(this HtmlHelper<TModel> htmlHelper, string propertyName)
         {
             ModelMetadata metadata = ModelMetadata.FromStringExpression(propertyName, htmlHelper.ViewData);
-            return GetValuesFromMetadata(metadata, propertyName);
+            // The provider keys the entry by the bare member name, the last part of a dotted path.
+            return GetValuesFromMetadata(metadata, propertyName.Substring(propertyName.LastIndexOf('.') + 1));
         }
 
         public static RouteValueDictionary GetMicrodataForType<TModel>(this HtmlHelper<TModel> htmlHelper)
