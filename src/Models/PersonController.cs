@@ -19,8 +19,6 @@ namespace MvcMicrodata.Models
         /// </summary>
         public ActionResult Create(Person person)
         {
-            // The result is never used; binding and validation have run by this point either way.
-            var check = ModelState.IsValid;
             return View();
         }
 
